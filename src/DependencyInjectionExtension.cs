@@ -13,6 +13,7 @@ public static class DependencyInjectionExtension
     )
     {
         services.AddSingleton(new ServiceConfiguration(forwardHeaders));
+        services.AddHttpContextAccessor();
         services.AddScoped<HttpHeadersService>();
         services.AddHttpClient<IResurrectorAgentService, ResurrectorAgentService>();
     }
