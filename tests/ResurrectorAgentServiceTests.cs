@@ -38,9 +38,10 @@ public class ResurrectorAgentServiceTests
             ("lock", false, async a => await a.Lock("pc-1", 5101, owner)),
             ("cancel", false, async a => await a.Cancel("pc-1", 5101, owner)),
         };
+        var agent = Agent(forwardHeaders: true, authorization: null);
         foreach (var (route, hasOptions, call) in actions)
         {
-            Assert.NotNull(await call(Agent(forwardHeaders: true, authorization: null)));
+            Assert.NotNull(await call(agent));
             var (request, body) = _sent[^1];
             Assert.Equal(HttpMethod.Post, request.Method);
             Assert.Equal($"http://pc-1:5101/host/{route}", request.RequestUri!.ToString());

@@ -27,10 +27,10 @@ internal class ResurrectorAgentService : IResurrectorAgentService
         _httpClient = httpClient;
     }
 
-    private void SetHttpClientBaseAddress(string ipAddressOrMachineName, int agentPort)
+    private static string GetBaseAddress(string ipAddressOrMachineName, int agentPort)
     {
-        var baseAddress = $"http://{ipAddressOrMachineName}:{agentPort}";
-        _httpClient.BaseAddress = new Uri(baseAddress);
+        var baseAddress = new UriBuilder(Uri.UriSchemeHttp, ipAddressOrMachineName, agentPort);
+        return baseAddress.Uri.GetLeftPart(UriPartial.Authority);
     }
 
     public async Task<ShutdownResult> Shutdown(
@@ -40,9 +40,9 @@ internal class ResurrectorAgentService : IResurrectorAgentService
         ActionOptions? actionOptions = null
     )
     {
-        SetHttpClientBaseAddress(ipAddressOrMachineName, agentPort);
+        var baseAddress = GetBaseAddress(ipAddressOrMachineName, agentPort);
         var shutdown = new Shutdown { Owner = actionOwner, Options = actionOptions };
-        return await _httpClient.ExecutePostRequest<ShutdownResult, Shutdown>("host/shutdown", shutdown);
+        return await _httpClient.ExecutePostRequest<ShutdownResult, Shutdown>($"{baseAddress}/host/shutdown", shutdown);
     }
 
     public async Task<RestartResult> Restart(
@@ -52,9 +52,9 @@ internal class ResurrectorAgentService : IResurrectorAgentService
         ActionOptions? actionOptions = null
     )
     {
-        SetHttpClientBaseAddress(ipAddressOrMachineName, agentPort);
+        var baseAddress = GetBaseAddress(ipAddressOrMachineName, agentPort);
         var restart = new Restart { Owner = actionOwner, Options = actionOptions };
-        return await _httpClient.ExecutePostRequest<RestartResult, Restart>("host/restart", restart);
+        return await _httpClient.ExecutePostRequest<RestartResult, Restart>($"{baseAddress}/host/restart", restart);
     }
 
     public async Task<SleepResult> Sleep(
@@ -64,9 +64,9 @@ internal class ResurrectorAgentService : IResurrectorAgentService
         ActionOptions? actionOptions = null
     )
     {
-        SetHttpClientBaseAddress(ipAddressOrMachineName, agentPort);
+        var baseAddress = GetBaseAddress(ipAddressOrMachineName, agentPort);
         var sleep = new Sleep { Owner = actionOwner, Options = actionOptions };
-        return await _httpClient.ExecutePostRequest<SleepResult, Sleep>("host/sleep", sleep);
+        return await _httpClient.ExecutePostRequest<SleepResult, Sleep>($"{baseAddress}/host/sleep", sleep);
     }
 
     public async Task<LogoutResult> Logout(
@@ -75,9 +75,9 @@ internal class ResurrectorAgentService : IResurrectorAgentService
         ActionOwner? actionOwner = null
     )
     {
-        SetHttpClientBaseAddress(ipAddressOrMachineName, agentPort);
+        var baseAddress = GetBaseAddress(ipAddressOrMachineName, agentPort);
         var logout = new Logout { Owner = actionOwner };
-        return await _httpClient.ExecutePostRequest<LogoutResult, Logout>("host/logout", logout);
+        return await _httpClient.ExecutePostRequest<LogoutResult, Logout>($"{baseAddress}/host/logout", logout);
     }
 
     public async Task<LockResult> Lock(
@@ -86,9 +86,9 @@ internal class ResurrectorAgentService : IResurrectorAgentService
         ActionOwner? actionOwner = null
     )
     {
-        SetHttpClientBaseAddress(ipAddressOrMachineName, agentPort);
+        var baseAddress = GetBaseAddress(ipAddressOrMachineName, agentPort);
         var lockCommand = new Lock { Owner = actionOwner };
-        return await _httpClient.ExecutePostRequest<LockResult, Lock>("host/lock", lockCommand);
+        return await _httpClient.ExecutePostRequest<LockResult, Lock>($"{baseAddress}/host/lock", lockCommand);
     }
 
     public async Task<CancelResult> Cancel(
@@ -97,8 +97,8 @@ internal class ResurrectorAgentService : IResurrectorAgentService
         ActionOwner? actionOwner = null
     )
     {
-        SetHttpClientBaseAddress(ipAddressOrMachineName, agentPort);
+        var baseAddress = GetBaseAddress(ipAddressOrMachineName, agentPort);
         var cancel = new Cancel { Owner = actionOwner };
-        return await _httpClient.ExecutePostRequest<CancelResult, Cancel>("host/cancel", cancel);
+        return await _httpClient.ExecutePostRequest<CancelResult, Cancel>($"{baseAddress}/host/cancel", cancel);
     }
 }
