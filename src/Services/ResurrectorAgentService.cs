@@ -2,6 +2,7 @@ using System.Net.Http.Headers;
 using NetworkResurrector.Agent.PublishedLanguage.Commands;
 using NetworkResurrector.Agent.PublishedLanguage.Dto;
 using NetworkResurrector.Agent.PublishedLanguage.Events;
+using NetworkResurrector.Agent.Wrapper.Constants;
 using NetworkResurrector.Agent.Wrapper.Models;
 using NetworkResurrector.Agent.Wrapper.Services.Internal;
 using Netmash.Extensions.Http;
@@ -42,7 +43,7 @@ internal class ResurrectorAgentService : IResurrectorAgentService
     {
         var baseAddress = GetBaseAddress(ipAddressOrMachineName, agentPort);
         var shutdown = new Shutdown { Owner = actionOwner, Options = actionOptions };
-        return await _httpClient.ExecutePostRequest<ShutdownResult, Shutdown>($"{baseAddress}/host/shutdown", shutdown);
+        return await _httpClient.ExecutePostRequest<ShutdownResult, Shutdown>($"{baseAddress}/{ApiRoutes.Shutdown}", shutdown);
     }
 
     public async Task<RestartResult> Restart(
@@ -54,7 +55,7 @@ internal class ResurrectorAgentService : IResurrectorAgentService
     {
         var baseAddress = GetBaseAddress(ipAddressOrMachineName, agentPort);
         var restart = new Restart { Owner = actionOwner, Options = actionOptions };
-        return await _httpClient.ExecutePostRequest<RestartResult, Restart>($"{baseAddress}/host/restart", restart);
+        return await _httpClient.ExecutePostRequest<RestartResult, Restart>($"{baseAddress}/{ApiRoutes.Restart}", restart);
     }
 
     public async Task<SleepResult> Sleep(
@@ -66,7 +67,7 @@ internal class ResurrectorAgentService : IResurrectorAgentService
     {
         var baseAddress = GetBaseAddress(ipAddressOrMachineName, agentPort);
         var sleep = new Sleep { Owner = actionOwner, Options = actionOptions };
-        return await _httpClient.ExecutePostRequest<SleepResult, Sleep>($"{baseAddress}/host/sleep", sleep);
+        return await _httpClient.ExecutePostRequest<SleepResult, Sleep>($"{baseAddress}/{ApiRoutes.Sleep}", sleep);
     }
 
     public async Task<LogoutResult> Logout(
@@ -77,7 +78,7 @@ internal class ResurrectorAgentService : IResurrectorAgentService
     {
         var baseAddress = GetBaseAddress(ipAddressOrMachineName, agentPort);
         var logout = new Logout { Owner = actionOwner };
-        return await _httpClient.ExecutePostRequest<LogoutResult, Logout>($"{baseAddress}/host/logout", logout);
+        return await _httpClient.ExecutePostRequest<LogoutResult, Logout>($"{baseAddress}/{ApiRoutes.Logout}", logout);
     }
 
     public async Task<LockResult> Lock(
@@ -88,7 +89,7 @@ internal class ResurrectorAgentService : IResurrectorAgentService
     {
         var baseAddress = GetBaseAddress(ipAddressOrMachineName, agentPort);
         var lockCommand = new Lock { Owner = actionOwner };
-        return await _httpClient.ExecutePostRequest<LockResult, Lock>($"{baseAddress}/host/lock", lockCommand);
+        return await _httpClient.ExecutePostRequest<LockResult, Lock>($"{baseAddress}/{ApiRoutes.Lock}", lockCommand);
     }
 
     public async Task<CancelResult> Cancel(
@@ -99,6 +100,6 @@ internal class ResurrectorAgentService : IResurrectorAgentService
     {
         var baseAddress = GetBaseAddress(ipAddressOrMachineName, agentPort);
         var cancel = new Cancel { Owner = actionOwner };
-        return await _httpClient.ExecutePostRequest<CancelResult, Cancel>($"{baseAddress}/host/cancel", cancel);
+        return await _httpClient.ExecutePostRequest<CancelResult, Cancel>($"{baseAddress}/{ApiRoutes.Cancel}", cancel);
     }
 }
