@@ -30,8 +30,7 @@ internal class ResurrectorAgentService : IResurrectorAgentService
 
     private static string GetBaseAddress(string ipAddressOrMachineName, int agentPort)
     {
-        var baseAddress = new UriBuilder(Uri.UriSchemeHttp, ipAddressOrMachineName, agentPort);
-        return baseAddress.Uri.GetLeftPart(UriPartial.Authority);
+        return new UriBuilder(Uri.UriSchemeHttp, ipAddressOrMachineName, agentPort).Uri.GetLeftPart(UriPartial.Authority);
     }
 
     public async Task<ShutdownResult> Shutdown(
